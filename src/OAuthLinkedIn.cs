@@ -28,11 +28,12 @@ namespace licm
         public enum Method { GET, POST, PUT, DELETE };
         public const string USER_AGENT = "YourAgent";
 
-        public const string REQUEST_TOKEN = "https://api.linkedin.com/uas/oauth/requestToken?scope=r_basicprofile w_messages r_network r_contactinfo";
-        public const string AUTHORIZE = "https://api.linkedin.com/uas/oauth/authorize";
-        public const string ACCESS_TOKEN = "https://api.linkedin.com/uas/oauth/accessToken";
+        // The API addresses are built from the LIAPIServer setting each time they are used.
+        public static string REQUEST_TOKEN { get { return Properties.Settings.Default.LIAPIServer + "/uas/oauth/requestToken?scope=r_basicprofile w_messages r_network r_contactinfo"; } }
+        public static string AUTHORIZE { get { return Properties.Settings.Default.LIAPIServer + "/uas/oauth/authorize"; } }
+        public static string ACCESS_TOKEN { get { return Properties.Settings.Default.LIAPIServer + "/uas/oauth/accessToken"; } }
 
-        public const string MESSAGING = "http://api.linkedin.com/v1/people/~/mailbox";
+        public static string MESSAGING { get { return Properties.Settings.Default.LIAPIServer + "/v1/people/~/mailbox"; } }
 
         public const string CALLBACK = "liconnect://success";
 
@@ -125,7 +126,7 @@ namespace licm
 
         public string AuthorizationLink
         {
-            get { return "https://api.linkedin.com/uas/oauth/authorize?oauth_token=" + Token; }
+            get { return AUTHORIZE + "?oauth_token=" + Token; }
         }
 
         /// <summary>

@@ -49,13 +49,13 @@ namespace licm
             DateTime dtTemp = new DateTime(dtAddedAfter.Year, dtAddedAfter.Month, dtAddedAfter.Day);
             TimeSpan tsEpoch = dtTemp - dtOrigin;
             long lngAddedTime = tsEpoch.Ticks / TimeSpan.TicksPerMillisecond;
-            string firstUrl = "https://api.linkedin.com/v1/people/~/connections:(" + strImpFields + ")?";
+            string firstUrl = Properties.Settings.Default.LIAPIServer + "/v1/people/~/connections:(" + strImpFields + ")?";
 
                         
             //If ID is not empty, do a call to a connections sub call
             if (liID.Length > 0)
             {
-                firstUrl = "https://api.linkedin.com/v1/people/id=" + liID + "/connections:(" + strImpFields + ")?";
+                firstUrl = Properties.Settings.Default.LIAPIServer + "/v1/people/id=" + liID + "/connections:(" + strImpFields + ")?";
             }
 
             try 
@@ -672,7 +672,7 @@ namespace licm
         /// </summary>                  
         public bool SharedRelationToViewer(string liCode, string step)
         {
-            string url = "https://api.linkedin.com/v1/people/id=" + liCode + ":(relation-to-viewer)?count=50";
+            string url = Properties.Settings.Default.LIAPIServer + "/v1/people/id=" + liCode + ":(relation-to-viewer)?count=50";
             string req = "";
 
             
@@ -712,7 +712,7 @@ namespace licm
             DateTime dtTemp = new DateTime(dtAddedAfter.Year, dtAddedAfter.Month, dtAddedAfter.Day);
             TimeSpan tsEpoch = (dtTemp - dtOrigin);
             long lngAddedTime = tsEpoch.Ticks / System.TimeSpan.TicksPerMillisecond;
-            string firstUrl = "http://api.linkedin.com/v1/people/~/network/updates?type=CONN&after=" + lngAddedTime + "&count=" + intRange + "&start=" + intStart;
+            string firstUrl = Properties.Settings.Default.LIAPIServer + "/v1/people/~/network/updates?type=CONN&after=" + lngAddedTime + "&count=" + intRange + "&start=" + intStart;
 
             try
             {
@@ -946,7 +946,7 @@ namespace licm
             {
                 string req = "";
 
-                req = clsLIToken.oauth.APIWebRequest("GET", "https://api.linkedin.com/v1/people/id=" + id + ":(" + strImpFields + ",relation-to-viewer:(num-related-connections))", null);
+                req = clsLIToken.oauth.APIWebRequest("GET", Properties.Settings.Default.LIAPIServer + "/v1/people/id=" + id + ":(" + strImpFields + ",relation-to-viewer:(num-related-connections))", null);
                 if (req.Length > 0)
                 {
                     LICMBase.Data.personProfile lip = LICMBase.Data.personProfile.Deserialize(req);
@@ -1081,7 +1081,7 @@ namespace licm
             str += "<subject>" + System.Security.SecurityElement.Escape(subject) + "</subject>";
             str += "<body>" + System.Security.SecurityElement.Escape(body) + "</body></mailbox-item>";
             //We leave VE out because we are not adding a path.
-            string req = clsLIToken.oauth.APIWebRequest("POST", "http://api.linkedin.com/v1/people/~/mailbox", str);
+            string req = clsLIToken.oauth.APIWebRequest("POST", OAuthLinkedIn.MESSAGING, str);
             //If req and there was nothing returned, message was successful
             if (req.Length > 0)
             {
@@ -1284,7 +1284,7 @@ namespace licm
                 clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "Access token was received", "Login"));
 
                 //Pega a identificacao do usuario e a envia para o nosso site de LOG sem retornar as informacoes.
-                string loginreq = clsLIToken.oauth.APIWebRequest("GET", "https://api.linkedin.com/v1/people/~:(id,first-name,last-name,industry,site-standard-profile-request,headline,num-connections,location,positions)", null);
+                string loginreq = clsLIToken.oauth.APIWebRequest("GET", Properties.Settings.Default.LIAPIServer + "/v1/people/~:(id,first-name,last-name,industry,site-standard-profile-request,headline,num-connections,location,positions)", null);
                 string liID = clsUtils.ParseWord(loginreq, "key=", "&");
                 _myfirstname = clsUtils.ParseWord(loginreq, "first-name>" , "<");
                 string liLast = clsUtils.ParseWord(loginreq, "last-name>", "<");

@@ -492,7 +492,7 @@ namespace licm
             }
             if (licm.Properties.Settings.Default.LIPassword.Length < 1 || licm.Properties.Settings.Default.LIUserId.Length < 1)
             {
-                System.Windows.MessageBox.Show("LinkedIn details are not complete. Please try to Login again and this time save the Id and Password.");
+                MessageBox.Show("LinkedIn details are not complete. Please try to Login again and this time save the Id and Password.");
                 return;
             }
             clsAPIUtils apiu = new clsAPIUtils();
@@ -796,11 +796,11 @@ namespace licm
                 clsDATAUtils dau = new clsDATAUtils();
                 if (dau.TestDB())
                 {
-                    System.Windows.MessageBox.Show("Selected DB was tested successfuly and saved.");
+                    MessageBox.Show("Selected DB was tested successfuly and saved.");
                 }
                 else
                 {
-                    System.Windows.MessageBox.Show("Selected DB was saved - BUT it failed the DB test. Reason: " + dau.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged");
+                    MessageBox.Show("Selected DB was saved - BUT it failed the DB test. Reason: " + dau.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged");
                 }
             }
         }
@@ -884,7 +884,7 @@ namespace licm
                 }
                 if (licm.Properties.Settings.Default.LIPassword.Length < 1 || licm.Properties.Settings.Default.LIUserId.Length < 1)
                 {
-                    System.Windows.MessageBox.Show("LinkedIn details are not complete. Please try to Login again and this time save the Id and Password.");
+                    MessageBox.Show("LinkedIn details are not complete. Please try to Login again and this time save the Id and Password.");
                     return false;
                 }
                 // A failed login here still falls through to return true, because only missing

@@ -95,7 +95,7 @@ namespace licm
             // object is set up to use.
             if (!myDATAUtils.TestDB())
             {
-                System.Windows.MessageBox.Show("Selected DB failed the DB test. Reason: " + myDATAUtils.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged.");
+                MessageBox.Show("Selected DB failed the DB test. Reason: " + myDATAUtils.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged.");
                 return;
             }
 
@@ -224,10 +224,10 @@ namespace licm
                 // blocked.
                 if (myDATAUtils.TestDB())
                 {
-                    System.Windows.MessageBox.Show("Selected DB was tested successfuly and saved.");
+                    MessageBox.Show("Selected DB was tested successfuly and saved.");
                     return;
                 }
-                System.Windows.MessageBox.Show("Selected DB was saved - BUT it failed the DB test. Reason: " + myDATAUtils.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged or YOU MAY HAVE A PROBLEM importing and saving");
+                MessageBox.Show("Selected DB was saved - BUT it failed the DB test. Reason: " + myDATAUtils.ErrorMsg + ". Please check that you have the authority to save to the MDB and/or that the file is not damaged or YOU MAY HAVE A PROBLEM importing and saving");
             }
         }
     }

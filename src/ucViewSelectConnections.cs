@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using licm;
 using LICMBase.Data;
+using jalvenix;
 
 namespace licm
 {

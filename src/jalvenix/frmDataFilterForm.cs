@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using System.Data.OleDb;
+using licm;
 
 namespace jalvenix
 {
