@@ -51,7 +51,7 @@ namespace LICMBase.Data
         [XmlElement("headline")] public string headline;
         [XmlElement("industry")] public string industry;
         [XmlElement("distance")] public string distance;
-        [XmlElement("num-connections")] public string numconnections;
+        [XmlElement("num-connections")] public string numconnections = "";
         [XmlElement("main-address")] public string mainaddress;
         [XmlElement("picture-url")] public string pictureurl;
         [XmlElement("location")] public location location = new location();
