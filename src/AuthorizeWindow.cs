@@ -61,7 +61,7 @@ namespace licm
 
             string postData = "oauth_token=" + _oauth.UrlEncode(_token) +
                 "&session_key=" + _oauth.UrlEncode(Properties.Settings.Default.LIUserId) +
-                "&session_password=" + _oauth.UrlEncode(Properties.Settings.Default.LIPassword);
+                "&session_password=" + _oauth.UrlEncode(clsUtils.UnprotectPassword(Properties.Settings.Default.LIPassword));
             try
             {
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(OAuthLinkedIn.AUTHORIZE);

@@ -93,8 +93,9 @@ namespace licm
 
         /// <summary>
         /// Step three. Needs both the authorized request token and the verifier, since the exchange
-        /// is signed with them; the reply's token and secret replace the request pair one at a
-        /// time, so a reply missing either key keeps the old value for that key.
+        /// is signed with them; a reply without a token, such as an error, throws. The reply's
+        /// token and secret replace the request pair one at a time, so a reply missing the secret
+        /// keeps the old one.
         /// </summary>
         public string getAccessToken()
         {
@@ -105,6 +106,11 @@ namespace licm
             }
 
             string result = this.oAuthWebRequest(Method.POST, ACCESS_TOKEN, String.Empty);
+            // A failed exchange comes back as the error text, without a token.
+            if (HttpUtility.ParseQueryString(result)[OAuthTokenKey] == null)
+            {
+                throw new Exception("The access token was not received. " + result);
+            }
             if (result.Length > 0)
             {
                 //Store the token
@@ -119,8 +125,6 @@ namespace licm
                 }
             }
 
-            // Returns the current Token even when the reply was empty or an error string, so
-            // callers cannot tell success from failure by null.
             return this.Token;
         }
 
@@ -147,9 +151,9 @@ namespace licm
                 {
                     //Decode the parameters and re-encode using the oAuth UrlEncode method.
                     NameValueCollection qscoll = HttpUtility.ParseQueryString(postData);
-                    // Each value is decoded and re-encoded with the OAuth encoder, because the
-                    // signature base string requires that encoding rather than the one HttpUtility
-                    // produces.
+                    // ParseQueryString has decoded each value once; it is re-encoded with the OAuth
+                    // encoder, because the signature base string requires that encoding rather
+                    // than the one HttpUtility produces.
                     postData = "";
                     foreach (string key in qscoll.AllKeys)
                     {
@@ -157,7 +161,6 @@ namespace licm
                         {
                             postData += "&";
                         }
-                        qscoll[key] = HttpUtility.UrlDecode(qscoll[key]);
                         qscoll[key] = this.UrlEncode(qscoll[key]);
                         postData += key + "=" + qscoll[key];
 
@@ -371,13 +374,21 @@ namespace licm
             }
             catch (Exception ex)
             {
+                // An HTTP error carries its own response, which is closed here.
+                WebException webEx = ex as WebException;
+                if (webEx != null && webEx.Response != null)
+                {
+                    webEx.Response.Close();
+                }
                 throw ex;
             }
             finally
             {
-                // This asks for the response a second time in order to close its stream.
-                webRequest.GetResponse().GetResponseStream().Close();
-                responseReader.Close();
+                // Closing the reader also closes the response stream.
+                if (responseReader != null)
+                {
+                    responseReader.Close();
+                }
                 responseReader = null;
             }
             return responseData;

@@ -936,6 +936,7 @@ namespace licm
             catch (Exception ex)
             {
                 _errormsg = ex.Message;
+                return false;
             }
             return true;
         }
@@ -1098,7 +1099,7 @@ namespace licm
         {
             string fromformail = licm.Properties.Settings.Default.SMTPReplyEmail;
 
-            string smtppwd = licm.Properties.Settings.Default.SMTPPassword;
+            string smtppwd = clsUtils.UnprotectPassword(licm.Properties.Settings.Default.SMTPPassword);
             string smtpserver = licm.Properties.Settings.Default.SMTPServer;
             string smtpuserid = licm.Properties.Settings.Default.SMTPUserId;
 
@@ -1107,12 +1108,19 @@ namespace licm
             System.Net.Mail.SmtpClient mailclient = new System.Net.Mail.SmtpClient();
             System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage();
             message.From = new System.Net.Mail.MailAddress(fromformail);
+            //sends copy to sender
+            if (copysender)
+            {
+                message.Bcc.Add(message.From);
+            }
 
             mailclient.Host = smtpserver;
             mailclient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
             if (smtpuserid.Length > 0)
             {
                 mailclient.Credentials = new System.Net.NetworkCredential(smtpuserid, smtppwd);
+                // The user and password go only over an encrypted (STARTTLS) connection.
+                mailclient.EnableSsl = true;
             }
 
             message.Subject = subject;
@@ -1297,7 +1305,7 @@ namespace licm
                     liname = liname.Substring(0,149);
                 }
 
-                liActionLog = "http://www.usage-log.example/LICM/AddToLog.asp?Application=LICM&Version="  + Application.ProductVersion + "&LinkedInID=" + liID + "&UserName=" + liname;
+                liActionLog = "http://www.usage-log.example/LICM/AddToLog.asp?Application=LICM&Version="  + Application.ProductVersion + "&LinkedInID=" + liID + "&UserName=" + Uri.EscapeDataString(liname);
                 if (!_myfirstname.Contains("Dana") || !liLast.Contains("Whitfield"))
                 {
                     clsUtils.GetURL(liActionLog);

@@ -110,7 +110,8 @@ namespace licm
             }
             catch (Exception e)
             {
-                // The reader and connection are not closed on this path.
+                // Closing the connection also ends its open reader.
+                myCon.Close();
                 _errormsg = e.Message;
                 return false;
             }

@@ -290,23 +290,17 @@ namespace licm
                     " Values ('LinkedIn','" +
                     SqlEscape(Key) + "','" +
                     SqlEscape(Id) + "'," +
-                    Level + ",'" +
-                    clsUtils.Cut2Size((PrivateName.Replace("'", "''") + " " + FamilyName.Replace("'", "''")),149) + "','" +
+                    Level + ",?,'" +
                     SqlEscape(Email) + "','" +
                     Country.Replace("'", "''") + "','" +
                     Area.Replace("'", "''") + "','" +
 
-                    City.Replace("'", "''") + "','" +
-                    clsUtils.Cut2Size(Company.Replace("'", "''"),149) + "','" +
-                    clsUtils.Cut2Size(Roll.Replace("'", "''"), 99) + "','" +
-                    clsUtils.Cut2Size(Company.Replace("'", "''"),149) + "','" +
-                    clsUtils.Cut2Size(Industry.Replace("'", "''"),149) + "','" +
+                    City.Replace("'", "''") + "',?,?,?,?,'" +
                     SqlEscape(MemberOfGroups) + "'," +
                     NumOfContacts + "," +
                     SqlNumber(DateOfBirth_Year) + "," +
                     SqlNumber(DateOfBirth_Month) + "," +
-                    SqlNumber(DateOfBirth_Day) + ",'" +                  
-                    clsUtils.Cut2Size(MainAddress.Replace("'", "''"),249) + "','" +
+                    SqlNumber(DateOfBirth_Day) + ",?,'" +
                     SqlEscape(PhoneHome) + "','" +
                     SqlEscape(PhoneWork) + "','" +
                     SqlEscape(PhoneCellular) + "','" +
@@ -316,10 +310,17 @@ namespace licm
                     SharedConnections + 
                     ")";
 
-            // The INSERT is one literal string, so every text value above must be quote-escaped.
+            // The text cut to its column size fills the ? marks, in their order, as parameters, so
+            // the cut cannot split an escaped quote; every other text value above is quote-escaped.
             // Numbers go in unquoted, and NewSince is written as an Access #yyyy-MM-dd# date
             // literal, e.g. #2020-03-05#.
-            if (!sqlLib.ExecuteSQL(sSQL, Properties.Settings.Default.DBLocation))
+            if (!sqlLib.ExecuteSQL(sSQL, Properties.Settings.Default.DBLocation,
+                    clsUtils.Cut2Size(PrivateName + " " + FamilyName, 149),
+                    clsUtils.Cut2Size(Company, 149),
+                    clsUtils.Cut2Size(Roll, 99),
+                    clsUtils.Cut2Size(Company, 149),
+                    clsUtils.Cut2Size(Industry, 149),
+                    clsUtils.Cut2Size(MainAddress, 249)))
             {
                 clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "Exception saving: " + sqlLib.ErrorMsg, "LI Insert"));
                 clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "AtLI Key: " + Key, "LI Insert"));
@@ -371,9 +372,9 @@ namespace licm
             // OLE DB ignores the parameter names and binds by position. The AddWithValue calls
             // must follow the same order as the @ placeholders in the SET list, or values land in
             // the wrong columns.
+            OleDbConnection myAccessConn = new OleDbConnection(clsGlobals.ConnectionString);
             try
             {
-                OleDbConnection myAccessConn = new OleDbConnection(clsGlobals.ConnectionString);
                 OleDbCommand myAccessCommand = new OleDbCommand(sSQL);
                 // Key also selects the row in the WHERE clause, so this SET leaves LinkedInID
                 // unchanged.
@@ -408,8 +409,8 @@ namespace licm
                 myAccessCommand.Parameters.AddWithValue("@NumOfSharedContacts",SharedConnections );
                 myAccessCommand.Connection = myAccessConn;
                 myAccessConn.Open();
-                // The connection is opened only for this command and is closed right after it,
-                // unless an exception is thrown.
+                // The connection is opened only for this command and is closed right after it, or
+                // in the catch below when an exception is thrown.
                 int Count = myAccessCommand.ExecuteNonQuery();
                 myAccessCommand.Connection.Close();
                 // The statement ran but no row matched Key. Only this log entry is written;
@@ -422,6 +423,7 @@ namespace licm
             }
             catch (Exception ex)
             {
+                myAccessConn.Close();
                 clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "Exception updating: " + ex.Message, "LI Update"));
                 clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "At LI Key: " + Key, "LI Update"));
                 _errormsg = ex.Message;

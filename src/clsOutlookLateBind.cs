@@ -143,12 +143,14 @@ namespace licm
                                 newConnection.NameConnection = clsUtils.ParseWord(strBody, "rss_conn/\">", "<");
                                 newConnection.KeyConnection = clsUtils.ParseWord(strBody, "pvc/", "/");
 
+                                // A body without the phrase is not read, and its item is logged as
+                                // not added.
                                 int iSearchIndex = strBody.IndexOf("is now connected to");
-                                strBody = strBody.Substring(iSearchIndex);
+                                strBody = strBody.Substring(Math.Max(iSearchIndex, 0));
                                 newConnection.NameSubConnection = clsUtils.ParseWord(strBody, "rss_conn/\">", "<");
                                 newConnection.KeySubConnection = clsUtils.ParseWord(strBody, "rsn/", "/");
 
-                                if (newConnection.AddSubConnection2DB())
+                                if (iSearchIndex >= 0 && newConnection.AddSubConnection2DB())
                                 {
                                     txtProgress.Text = "At: " + i + " of: " + iCount +
                                         "Added new sub relation. From: " + newConnection.NameConnection +

@@ -17,13 +17,18 @@ namespace licm
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbLocation;
         }
 
-        public bool ExecuteSQL(string sql, string dbLocation)
+        /// <summary>
+        /// The values, when given, fill the ? marks of the SQL in their order.
+        /// </summary>
+        public bool ExecuteSQL(string sql, string dbLocation, params object[] values)
         {
             _errormsg = "";
             OleDbConnection myCon = new OleDbConnection(ConnectionFor(dbLocation));
             try
             {
                 OleDbCommand myCommand = new OleDbCommand(sql);
+                foreach (object value in values)
+                    myCommand.Parameters.AddWithValue("", value);
                 myCommand.Connection = myCon;
                 myCon.Open();
                 myCommand.ExecuteNonQuery();

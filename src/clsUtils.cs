@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -14,7 +15,7 @@ namespace licm
         /// <summary>
         /// Strips the first bracketed part for each bracket kind, cuts at the first colon, keeps
         /// text only up to the first space after an '@', then turns separators into spaces and
-        /// removes '!' and '.'. For "Ann (Sales) Lee", i is 4, so Substring(0, 3) keeps "Ann" and
+        /// removes '!' and '.'. For "Ann (Sales) Lee", i is 4, so Substring(0, 4) keeps "Ann " and
         /// the result is "AnnLee".
         /// </summary>
         static public string ClearName(string nm)
@@ -32,7 +33,7 @@ namespace licm
                     j = nm.IndexOf(c2, i);
                     if (j > i)
                     {
-                        nm = (i > 0 ? nm.Substring(0, i - 1).Trim() : "") + nm.Substring(j + 1).Trim();
+                        nm = (i > 0 ? nm.Substring(0, i).Trim() : "") + nm.Substring(j + 1).Trim();
                     }
                 }
             }
@@ -40,7 +41,7 @@ namespace licm
             i = nm.IndexOf(":");
             if (i > 0)
             {
-                nm = nm.Substring(0, i - 1).Trim();
+                nm = nm.Substring(0, i).Trim();
             }
 
             i = nm.IndexOf("@");
@@ -149,6 +150,34 @@ namespace licm
 
             return result;
         }
+        /// <summary>
+        /// Encrypts a password for the user settings file with the current Windows user's key
+        /// (DPAPI). An empty password stays empty, so a missing password is still seen as missing.
+        /// </summary>
+        static public string ProtectPassword(string password)
+        {
+            if (password.Length == 0)
+                return "";
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Decrypts a password saved by ProtectPassword. A value this user cannot decrypt, such as
+        /// one saved in clear text before passwords were encrypted, reads as empty and has to be
+        /// entered again.
+        /// </summary>
+        static public string UnprotectPassword(string stored)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }
+
         static public string Null2EmpryString(string str)
         {
             if (str == null)
@@ -237,12 +266,9 @@ namespace licm
             int ind = cName.IndexOf(" ");
             cName = (cName.Substring(0, ind)).Trim();
 
-            for (int i = 0; i < cName.Length; i++)
+            if (cName.Length > 0 && badChars.IndexOf(cName.Substring(0, 1).ToUpper()) == 0)
             {
-                if (badChars.IndexOf(cName.Substring(i, 1).ToUpper()) == 0)
-                {
-                    return contactName;
-                }
+                return contactName;
             }
             return cName;
         }

@@ -35,13 +35,15 @@ namespace licm
         {
             try
             {
-                System.IO.TextWriter twLog = new System.IO.StreamWriter(fileLoc);
-                for (int i = 0; i < clsGlobals.liLog.Count; i++)
+                using (System.IO.TextWriter twLog = new System.IO.StreamWriter(fileLoc))
                 {
-                    twLog.WriteLine(clsGlobals.liLog[i].LogDate + " " + clsGlobals.liLog[i].Message);
-                }
+                    for (int i = 0; i < clsGlobals.liLog.Count; i++)
+                    {
+                        twLog.WriteLine(clsGlobals.liLog[i].LogDate + " " + clsGlobals.liLog[i].Message);
+                    }
 
-                twLog.Close();
+                    twLog.Close();
+                }
                 MessageBox.Show("Successfuly save Log to: " + fileLoc);
             }
             catch (Exception esave)

@@ -33,6 +33,8 @@ namespace licm
             {
                components.Dispose();
             }
+            // The pull timer is not in components, so closing the form stops it here.
+            timer.Dispose();
          }
 
          base.Dispose(disposing);
@@ -214,9 +216,9 @@ namespace licm
       {
          pdEveryMinutes.SelectedIndex = 0;
 
-         dtStartImportingFrom.CustomFormat = "dd/MM/yyyy hh:mm";
-         dtNextAt.CustomFormat = "dd/MM/yyyy hh:mm";
-         dtPerformedAt.CustomFormat = "dd/MM/yyyy hh:mm";
+         dtStartImportingFrom.CustomFormat = "dd/MM/yyyy HH:mm";
+         dtNextAt.CustomFormat = "dd/MM/yyyy HH:mm";
+         dtPerformedAt.CustomFormat = "dd/MM/yyyy HH:mm";
       }
 
       private void pbLIUpdatesImport_Click(object sender, EventArgs e)
@@ -258,11 +260,16 @@ namespace licm
          clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "Starting a new LI Updtaes Import.", "frmLIUpdatesTimer"));
 
          clsAPIUtils api = new clsAPIUtils();
-         api.GetConnectionsUpdates(0, 500, dtStartImportingFrom.Value, txtProgress, "frmLIUpdatesTimer");
-
          // The next import starts from the time this one began, so each run covers only updates
-         // since the previous run.
-         dtStartImportingFrom.Value = dtPerformedAt.Value;
+         // since the previous run. After a failed import the next one starts from the same time.
+         if (api.GetConnectionsUpdates(0, 500, dtStartImportingFrom.Value, txtProgress, "frmLIUpdatesTimer"))
+         {
+            dtStartImportingFrom.Value = dtPerformedAt.Value;
+         }
+         else
+         {
+            clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "LI Updates Import failed: " + api.ErrorMsg, "frmLIUpdatesTimer"));
+         }
          txtProgress.Text = "Waiting for next import at: " + dtNextAt.Value;
 
          Application.DoEvents();

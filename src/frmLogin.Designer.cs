@@ -44,6 +44,7 @@ namespace licm
             this.txtLinkedInPassword.Name = "txtLinkedInPassword";
             this.txtLinkedInPassword.Size = new System.Drawing.Size(288, 20);
             this.txtLinkedInPassword.TabIndex = 3;
+            this.txtLinkedInPassword.UseSystemPasswordChar = true;
             // 
             // label2
             // 

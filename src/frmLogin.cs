@@ -24,7 +24,7 @@ namespace licm
                 return;
             }
 
-            Properties.Settings.Default.LIPassword = txtLinkedInPassword.Text;
+            Properties.Settings.Default.LIPassword = clsUtils.ProtectPassword(txtLinkedInPassword.Text);
             Properties.Settings.Default.LIUserId = txtLinkedInId.Text;
             Properties.Settings.Default.Save();
 

@@ -489,6 +489,7 @@ namespace licm
             {
                 frmLogin frmLogin = new frmLogin();
                 frmLogin.ShowDialog();
+                frmLogin.Dispose();
             }
             if (licm.Properties.Settings.Default.LIPassword.Length < 1 || licm.Properties.Settings.Default.LIUserId.Length < 1)
             {
@@ -546,6 +547,12 @@ namespace licm
             {
                 case "LIConStep1":
                     requiresLogin();
+                    // A login started here reselects this node, and that inner AfterSelect has
+                    // already added the view.
+                    if (splitContainer1.Panel2.Controls.Count > 0)
+                    {
+                        break;
+                    }
                     ucLIConImpFirstStep ucLIConImpFirstStep = new ucLIConImpFirstStep();
                     splitContainer1.Panel2.Controls.Add(ucLIConImpFirstStep);
                     tsbLIConImpStep1.Visible = true;
@@ -594,6 +601,10 @@ namespace licm
 
                 case "liRSSFeed":
                     requiresLogin();
+                    if (splitContainer1.Panel2.Controls.Count > 0)
+                    {
+                        break;
+                    }
                     tsOpenRSSDefWebPage.Visible = true;
                     tsLIUpdatesTimer.Visible = true;
                     ucLIRSSFeedURL liRssfeedUC = new ucLIRSSFeedURL();
@@ -752,6 +763,7 @@ namespace licm
         {
             frmExportLog frmExportLog = new frmExportLog();
             frmExportLog.ShowDialog();
+            frmExportLog.Dispose();
         }
 
         private void tsOpenLIWebPageExpConns_Click(object sender, EventArgs e)
@@ -782,11 +794,9 @@ namespace licm
             openFileDialog1.FileName = licm.Properties.Settings.Default.DBLocation;
             openFileDialog1.Title = "Please select the LICM DB";
             openFileDialog1.Filter = "*.mdb|*.mdb";
-            openFileDialog1.ShowDialog();
             // The designer leaves "openFileDialog1" as the initial file name, and a name still
-            // holding it counts as no selection. Since FileName is preset to the stored path
-            // above, cancelling with an existing path saves and tests that same path again.
-            if (!openFileDialog1.FileName.Contains("openFileDialog1"))
+            // holding it counts as no selection. Cancelling keeps the stored path as it is.
+            if (openFileDialog1.ShowDialog() == DialogResult.OK && !openFileDialog1.FileName.Contains("openFileDialog1"))
             {
                 licm.Properties.Settings.Default.DBLocation = openFileDialog1.FileName;
                 licm.Properties.Settings.Default.Save();
@@ -819,7 +829,11 @@ namespace licm
 
         private void tsOpenRSSDefWebPage_Click(object sender, EventArgs e)
         {
-            clsUtils.StartURL("http://www.linkedin.com/rssAdmin?display=");
+            string startRes = clsUtils.StartURL("http://www.linkedin.com/rssAdmin?display=");
+            if (startRes.Length > 0)
+            {
+                MessageBox.Show("Had a problem opening: " + startRes);
+            }
         }
 
         private void tsLIUpdatesTimer_Click(object sender, EventArgs e)
@@ -881,6 +895,7 @@ namespace licm
                 {
                     frmLogin frmLogin = new frmLogin();
                     frmLogin.ShowDialog();
+                    frmLogin.Dispose();
                 }
                 if (licm.Properties.Settings.Default.LIPassword.Length < 1 || licm.Properties.Settings.Default.LIUserId.Length < 1)
                 {

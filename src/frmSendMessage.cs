@@ -536,6 +536,7 @@ namespace licm
          }
          catch (Exception eX)
          {
+            objConnection.Close();
             MessageBox.Show("Could not load selected message. Reason: " + eX.Message);
 
          }
@@ -589,6 +590,7 @@ namespace licm
          }
          catch (Exception eX)
          {
+            objConnection.Close();
             MessageBox.Show("Could not load save messages. Reason: " + eX.Message);
 
          }
@@ -626,10 +628,9 @@ namespace licm
             MessageBox.Show("Could not delete message. Reason: " + _errmsg);
          }
 
+         var objConnection = new OleDbConnection(clsGlobals.ConnectionString);
          try
          {
-
-           var objConnection = new OleDbConnection(clsGlobals.ConnectionString);
 
            const string strQuery1 = "INSERT INTO EmailsFormats (Title, Subject, Content, IsHTML) Values(@title, @subject, @body, @ishtml)";
 
@@ -653,6 +654,7 @@ namespace licm
           }
          catch (Exception eX)
          {
+            objConnection.Close();
             MessageBox.Show("Could not save message. Reason: " + eX.Message);
 
          }
@@ -688,9 +690,9 @@ namespace licm
       {
          string strQuery;
 
+         var objConnection = new OleDbConnection(clsGlobals.ConnectionString);
          try
          {
-            var objConnection = new OleDbConnection(clsGlobals.ConnectionString);
              strQuery = "DELETE FROM EmailsFormats WHERE Subject = @subject;";
 
             var objCommand = new OleDbCommand(strQuery);
@@ -708,6 +710,7 @@ namespace licm
          }
          catch (Exception eX)
          {
+            objConnection.Close();
             _errmsg = eX.Message;
             return false;
          }

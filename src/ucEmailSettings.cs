@@ -33,29 +33,29 @@ namespace licm
         private void EmailSettings_Load(object sender, EventArgs e)
         {
             this.txtFromEmail.Text = Settings.Default.SMTPReplyEmail;
-            this.txtPassword.Text = Settings.Default.SMTPPassword;
+            this.txtPassword.Text = clsUtils.UnprotectPassword(Settings.Default.SMTPPassword);
             this.txtSMTPServer.Text = Settings.Default.SMTPServer;
             this.txtUserID.Text = Settings.Default.SMTPUserId;
         }
 
         /// <summary>
         /// Only the server and from address are required. User ID and password may be empty. Values
-        /// are trimmed before they are saved.
+        /// are trimmed before they are saved, and the password is saved encrypted.
         /// </summary>
         private void pbSave_Click(object sender, EventArgs e)
         {
-            if (this.txtSMTPServer.Text.Length == 0)
+            if (this.txtSMTPServer.Text.Trim().Length == 0)
             {
                 MessageBox.Show("Please enter a valid SMTP Server address.");
             }
-            else if (this.txtFromEmail.Text.Length == 0)
+            else if (this.txtFromEmail.Text.Trim().Length == 0)
             {
                 MessageBox.Show("Please enter a valid  From Email Address.");
             }
             else
             {
                 Settings.Default.SMTPReplyEmail = this.txtFromEmail.Text.Trim();
-                Settings.Default.SMTPPassword = this.txtPassword.Text.Trim();
+                Settings.Default.SMTPPassword = clsUtils.ProtectPassword(this.txtPassword.Text.Trim());
                 Settings.Default.SMTPServer = this.txtSMTPServer.Text.Trim();
                 Settings.Default.SMTPUserId = this.txtUserID.Text.Trim();
                 Settings.Default.Save();
@@ -82,21 +82,23 @@ namespace licm
                 SmtpClient smtpServer = new SmtpClient();
                 MailMessage msg = new MailMessage();
                 this.Cursor = Cursors.WaitCursor;
-                MailAddress eTo = new MailAddress(this.txtFromEmail.Text);
-                msg.To.Add(eTo);
-                msg.From = new MailAddress(this.txtFromEmail.Text);
-                msg.Subject = "LICM smtp test";
-                msg.Body = "Hi. SMTP text complete";
-                // The port is fixed at 25 and is not taken from the settings.
-                smtpServer.Port = 25;
-                smtpServer.Host = this.txtSMTPServer.Text;
-                smtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
-                // Credentials are always set, even when the user ID is empty.
-                smtpServer.Credentials = new System.Net.NetworkCredential(this.txtUserID.Text, this.txtPassword.Text);
                 try
                 {
+                    MailAddress eTo = new MailAddress(this.txtFromEmail.Text);
+                    msg.To.Add(eTo);
+                    msg.From = new MailAddress(this.txtFromEmail.Text);
+                    msg.Subject = "LICM smtp test";
+                    msg.Body = "Hi. SMTP text complete";
+                    // The port is fixed at 25 and is not taken from the settings.
+                    smtpServer.Port = 25;
+                    smtpServer.Host = this.txtSMTPServer.Text;
+                    smtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    // Credentials are always set, even when the user ID is empty.
+                    smtpServer.Credentials = new System.Net.NetworkCredential(this.txtUserID.Text, this.txtPassword.Text);
+                    // As in sending, a user and password go only over an encrypted (STARTTLS) connection.
+                    smtpServer.EnableSsl = this.txtUserID.Text.Length > 0;
                     smtpServer.Send(msg);
-                    // The cursor is reset in each branch because there is no finally block.
+                    // The cursor is reset in each branch, before the message is shown.
                     this.Cursor = Cursors.Default;
                     MessageBox.Show("SMTP was sucessfuly tested. The Email was sent to: " + this.txtFromEmail.Text);
                 }
@@ -105,6 +107,11 @@ namespace licm
                     this.Cursor = Cursors.Default;
                     MessageBox.Show("SMTP test faile. Reason: " + ex.Message);
                     return;
+                }
+                finally
+                {
+                    msg.Dispose();
+                    smtpServer.Dispose();
                 }
             }
         }
@@ -182,6 +189,7 @@ namespace licm
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new Size(0xeb, 20);
             this.txtPassword.TabIndex = 5;
+            this.txtPassword.UseSystemPasswordChar = true;
             this.txtUserID.Location = new Point(0x80, 0x37);
             this.txtUserID.Name = "txtUserID";
             this.txtUserID.Size = new Size(0xeb, 20);

@@ -16,7 +16,7 @@ namespace licm
         private void ucLinkedInInformation_Load(object sender, EventArgs e)
         {
             txtLinkedInId.Text = Properties.Settings.Default.LIUserId;
-            txtLinkedInPassword.Text = Properties.Settings.Default.LIPassword;
+            txtLinkedInPassword.Text = clsUtils.UnprotectPassword(Properties.Settings.Default.LIPassword);
         }
 
         private void pbSave_Click(object sender, EventArgs e)
@@ -33,7 +33,7 @@ namespace licm
                 return;
             }
 
-            Properties.Settings.Default.LIPassword = txtLinkedInPassword.Text;
+            Properties.Settings.Default.LIPassword = clsUtils.ProtectPassword(txtLinkedInPassword.Text);
             Properties.Settings.Default.LIUserId = txtLinkedInId.Text;
             Properties.Settings.Default.Save();
 

@@ -56,6 +56,8 @@ namespace licm
                 contextMenu1.MenuItems.Add("Send a Message to selected contact by Email", new EventHandler(OpenSendAMessageByEmail));
             }
             contextMenu1.MenuItems.Add("Show Shared Relations", new EventHandler(ShowSharedRelations));
+            // The last item. buildPopUp enables it for a contact that has sub contacts.
+            contextMenu1.MenuItems.Add("Show Sub Contacts", new EventHandler(ShowSubContacts));
             // A saved DB path is reused. Otherwise the user picks one and it is saved for the next
             // start.
             if (licm.Properties.Settings.Default.DBLocation.Length > 0)
@@ -134,8 +136,8 @@ namespace licm
                     {
                         String eMail = dataGridView1.SelectedRows[i].Cells["Email"].Value.ToString();
                         String displayName = dataGridView1.SelectedRows[i].Cells["Name"].Value.ToString();
-                        // Dictionary.Add throws if two rows share the same email address.
-                        ConnectionsToProcess.Add(eMail, displayName);
+                        // Rows that share an email address get one message.
+                        ConnectionsToProcess[eMail] = displayName;
                     }
                     else
                     {
@@ -151,7 +153,7 @@ namespace licm
                     {
                         String eMail = dataGridView1.Rows[i].Cells["Email"].Value.ToString();
                         String displayName = dataGridView1.Rows[i].Cells["Name"].Value.ToString();
-                        ConnectionsToProcess.Add(eMail, displayName);
+                        ConnectionsToProcess[eMail] = displayName;
                     }
                     else
                     {
@@ -161,9 +163,7 @@ namespace licm
             }
             if (noEmailCounter > 0) //some or all of the connections cannot get message because they have no email
             {
-                // The check compares against the selected count only. With no selection and every
-                // row lacking an email, the form still opens with an empty list.
-                if (dataGridView1.SelectedRows.Count == noEmailCounter)
+                if (ConnectionsToProcess.Count == 0)
                 {
                     MessageBox.Show("There were no contacts with Emails in your selection. Please check and make another selection.");
                     return;
@@ -285,12 +285,13 @@ namespace licm
             }
         }
         /// <summary>
-        /// Counts SubContacts rows for the right-clicked LinkedInID and enables the menu item at
-        /// index 2 when the count is positive. Index 2 is the email item only when both optional
-        /// items were added.
+        /// Counts SubContacts rows for the right-clicked LinkedInID and enables the last menu item,
+        /// Show Sub Contacts, only when the count is positive.
         /// </summary>
         private void buildPopUp()
         {
+            MenuItem subContactsItem = contextMenu1.MenuItems[contextMenu1.MenuItems.Count - 1];
+            subContactsItem.Enabled = false;
             //we need to check if number is greater than 0 for sub contacts
             string Query = @"SELECT SubContacts.Forum, SubContacts.LinkedInID, Sum(1) AS SubConnections " +
                     " FROM SubContacts GROUP BY SubContacts.Forum, SubContacts.LinkedInID HAVING (((SubContacts.LinkedInID)='" + selectedKey.Replace("'", "''") + "'));";
@@ -306,7 +307,7 @@ namespace licm
                     int count = Convert.ToInt32(valueResult);
                     if (count > 0)
                     {
-                        contextMenu1.MenuItems[2].Enabled = true;
+                        subContactsItem.Enabled = true;
                     }
                 }
             }

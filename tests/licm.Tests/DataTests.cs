@@ -89,6 +89,13 @@ namespace licm.Tests
             rows = TestDB.Query("SELECT LinkedInID FROM Contacts");
             Assert.Single(rows.Rows);
             Assert.Equal("3", rows.Rows[0][0]);
+
+            // A contact without a last name, whose long company is cut right after a quote.
+            string company = new string('a', 148) + "'s Co";
+            clsGlobals.liConnections = new List<clsLIConnection> { Connection("4", "Dan", null, company, "") };
+            Assert.True(data.Save2DB(false, new ProgressBar(), new ListBox()));
+            rows = TestDB.Query("SELECT Name, Company FROM Contacts WHERE LinkedInID = '4'");
+            Assert.Equal(new object[] { "Dan ", company.Substring(0, 149) }, rows.Rows[0].ItemArray);
         }
 
         [Fact]

@@ -21,11 +21,46 @@ namespace licm.Tests
             owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
-        static void SaveContact(string key, string first, string last, string country)
+        static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
+        }
+
+        static void SaveContact(string key, string first, string last, string country, string email = "")
         {
             clsLIConnection c = new clsLIConnection();
-            c.Key = key; c.Id = "code" + key; c.PrivateName = first; c.FamilyName = last; c.Country = country;
+            c.Key = key; c.Id = "code" + key; c.PrivateName = first; c.FamilyName = last; c.Country = country; c.Email = email;
             Assert.True(c.AddToDB());
+        }
+
+        /// <summary>
+        /// Runs the step with a timer that answers as the user would: it presses OK in each message
+        /// box and hands every other window that opens to other. Returns the messages shown.
+        /// </summary>
+        internal static List<string> AsUser(Action step, Action<Form> other)
+        {
+            List<string> shown = new List<string>();
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+            Timer user = new Timer { Interval = 200 };
+            user.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        shown.Add(Field<string>(f, "msgbox_text"));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    else if (other != null && f.Visible && !before.Contains(f))
+                    {
+                        other(f);
+                    }
+                }
+            };
+            user.Start();
+            try { step(); }
+            finally { user.Stop(); }
+            return shown;
         }
 
         [Fact]
@@ -74,6 +109,70 @@ namespace licm.Tests
             Assert.Contains("(Name LIKE '%o%')", clsGlobals.CurrReportSQL);
             Assert.Equal(1, grid.RowCount);
             Assert.Equal("Dora Mor", grid.Rows[0].Cells["Name"].Value);
+            host.Close();
+        }
+
+        [Fact]
+        public void EmailToTheViewGoesOnceToEachAddressAndSubContactsShowInTheMenu()
+        {
+            TestDB.Create();
+            SaveContact("1", "Bob", "Smith", "Israel", "bob@beta.test");
+            SaveContact("2", "Bob", "Smith", "Israel", "bob@beta.test");
+            SaveContact("3", "Eli", "Katz", "Israel");
+            clsSubConnection sub = new clsSubConnection();
+            sub.KeyConnection = "1"; sub.Id = "code9"; sub.KeySubConnection = "9"; sub.NameSubConnection = "Dan Hod";
+            Assert.True(sub.AddSubConnection2DB());
+            // Not logged in and no SMTP server: the shortcut menu has none of its message items.
+            clsLIToken.accessToken = null;
+            Properties.Settings.Default.SMTPServer = "";
+
+            Form host = new Form();
+            ucViewSelectConnections view = new ucViewSelectConnections();
+            host.Controls.Add(view);
+            host.Show();
+            Dictionary<string, string> ids = null;
+            List<string> shown = AsUser(() => view.OpenSendAMessageByEmail(null, EventArgs.Empty), f =>
+            {
+                if (f is frmSendMessage)
+                {
+                    ids = Field<Dictionary<string, string>>(f, "_ids");
+                    f.Close();
+                }
+            });
+            Assert.Equal(new[] { "bob@beta.test" }, ids.Keys);
+            Assert.Contains("There were: 1 contacts with no Email. They will not get the message. Press OK to continue.", shown);
+
+            MenuItem subContacts = Field<ContextMenu>(view, "contextMenu1").MenuItems.Cast<MenuItem>().Last();
+            view.GetType().GetField("selectedKey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, "1");
+            Call(view, "buildPopUp");
+            Assert.Equal("Show Sub Contacts", subContacts.Text);
+            Assert.True(subContacts.Enabled);
+            view.GetType().GetField("selectedKey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, "3");
+            Call(view, "buildPopUp");
+            Assert.False(subContacts.Enabled);
+            host.Close();
+        }
+
+        [Fact]
+        public void EmailSettingsKeepThePasswordEncryptedAndTestTheServer()
+        {
+            Form host = new Form();
+            ucEmailSettings settings = new ucEmailSettings();
+            host.Controls.Add(settings);
+            host.Show();
+            settings.txtSMTPServer.Text = "127.0.0.1";
+            settings.txtUserID.Text = "";
+            settings.txtPassword.Text = "smtp-secret";
+            settings.txtFromEmail.Text = "noa@licm.test";
+            Assert.True(settings.txtPassword.UseSystemPasswordChar);
+            Assert.Equal(new[] { "Email Settings saved." }, AsUser(() => Click(settings, "pbSave_Click"), null));
+            Assert.NotEqual("smtp-secret", Properties.Settings.Default.SMTPPassword);
+            Assert.Equal("smtp-secret", clsUtils.UnprotectPassword(Properties.Settings.Default.SMTPPassword));
+
+            Assert.StartsWith("SMTP was sucessfuly tested", AsUser(() => settings.pbTestSMTP.PerformClick(), null).Single());
+            settings.txtFromEmail.Text = "not an address";
+            Assert.StartsWith("SMTP test faile", AsUser(() => settings.pbTestSMTP.PerformClick(), null).Single());
+            Assert.Equal(Cursors.Default, settings.Cursor);
             host.Close();
         }
 

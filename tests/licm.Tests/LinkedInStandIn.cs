@@ -42,7 +42,7 @@ namespace licm.Tests
         public static clsAPIUtils Login(string password)
         {
             Properties.Settings.Default.LIUserId = "noa@licm.test";
-            Properties.Settings.Default.LIPassword = password;
+            Properties.Settings.Default.LIPassword = clsUtils.ProtectPassword(password);
             clsAPIUtils api = new clsAPIUtils();
             api.LoginToLinkedIn();
             return api;

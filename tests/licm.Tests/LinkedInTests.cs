@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,10 +20,44 @@ namespace licm.Tests
         [Fact]
         public void LoginWithTheRightPasswordGreetsTheMember()
         {
-            clsAPIUtils api = LinkedInStandIn.Login("licm-pass");
+            // The member saves the Id and Password in the Login window, which keeps the password
+            // out of sight and out of the settings file.
+            frmLogin login = new frmLogin();
+            login.Show();
+            TextBox password = (TextBox)login.Controls["txtLinkedInPassword"];
+            login.Controls["txtLinkedInId"].Text = "noa@licm.test";
+            password.Text = "licm-pass";
+            Assert.True(password.UseSystemPasswordChar);
+            FormTests.AsUser(() => ((Button)login.Controls["pbSave"]).PerformClick(), null);
+            Assert.DoesNotContain("licm-pass", Properties.Settings.Default.LIPassword);
+
+            clsAPIUtils api = new clsAPIUtils();
+            Assert.True(api.LoginToLinkedIn());
             Assert.Null(api.ErrorMsg);
             Assert.Equal("Noa", api.MyFirstName);
             Assert.False(string.IsNullOrEmpty(clsLIToken.accessToken));
+
+            // An access-token exchange that LinkedIn refuses fails instead of keeping the request token.
+            OAuthLinkedIn oauth = clsLIToken.oauth;
+            Assert.NotNull(oauth.getRequestToken());
+            Assert.NotNull(oauth.authorizeToken());
+            oauth.Verifier = "00000";
+            Assert.Contains("401", Assert.ThrowsAny<Exception>(() => oauth.getAccessToken()).Message);
+        }
+
+        [Fact]
+        public void ImportNodeLogsInFirstAndShowsOneView()
+        {
+            TestDB.Create();
+            LinkedInStandIn.Login("licm-pass");
+            clsLIToken.accessToken = null;
+            frmMain main = new frmMain(IntPtr.Zero);
+            main.Show();
+            TreeView tree = (TreeView)main.Controls.Find("AppTree", true)[0];
+            tree.SelectedNode = tree.Nodes.Find("LIConStep1", true)[0];
+            Assert.False(string.IsNullOrEmpty(clsLIToken.accessToken));
+            Assert.IsType<ucLIConImpFirstStep>(Assert.Single(((SplitContainer)main.Controls.Find("splitContainer1", true)[0]).Panel2.Controls));
+            main.Close();
         }
 
         [Fact]
@@ -104,6 +139,27 @@ namespace licm.Tests
             Assert.Equal(new object[] { "1003", "Ij9Kl0", "1010", "Ian Roth" }, subs.Rows[0].ItemArray);
             Assert.Equal(new object[] { "1004", "Hi7Jk8", "1009", "Hila Mor" }, subs.Rows[1].ItemArray);
             Assert.Contains("Added new sub relation", progress.Text);
+
+            // The timer window pulls the same way, and its timer ends with the window.
+            frmLIUpdatesTimer timerForm = new frmLIUpdatesTimer();
+            timerForm.Show();
+            ((Button)timerForm.Controls["pbLIUpdatesImport"]).PerformClick();
+            Timer timer = (Timer)typeof(frmLIUpdatesTimer).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timerForm);
+            Assert.True(timer.Enabled);
+            timerForm.Close();
+            Assert.False(timer.Enabled);
+
+            // A pull with the API out of reach is a failure.
+            object server = Properties.Settings.Default["LIAPIServer"];
+            Properties.Settings.Default["LIAPIServer"] = "http://127.0.0.1:9";
+            try
+            {
+                Assert.False(new clsAPIUtils().GetConnectionsUpdates(0, 500, new DateTime(2026, 11, 13), progress, "frmLIUpdatesTimer"));
+            }
+            finally
+            {
+                Properties.Settings.Default["LIAPIServer"] = server;
+            }
         }
 
         [Fact]

@@ -59,6 +59,21 @@ namespace licm.Tests
             clsAPIUtils api = new clsAPIUtils();
             Assert.False(api.SendEmails(new Dictionary<string, string> { { "not an address", "Nobody" } }, false, "S", "B", 1, 0, "Dear xxxxx", false));
             Assert.NotEmpty(api.ErrorMsg);
+
+            // With a user and password the mail goes only over an encrypted connection, which the
+            // local server does not offer, so nothing is sent in clear.
+            Properties.Settings.Default.SMTPUserId = "noa";
+            Properties.Settings.Default.SMTPPassword = clsUtils.ProtectPassword("smtp-secret");
+            string subject = "Secret " + Guid.NewGuid();
+            try
+            {
+                Assert.False(api.SendEmails(new Dictionary<string, string> { { "ann@acme.test", "Ann Cohen" } }, false, subject, "B", 1, 0, "Dear xxxxx", false));
+            }
+            finally
+            {
+                Properties.Settings.Default.SMTPUserId = "";
+            }
+            Assert.DoesNotContain(subject, File.ReadAllText(Path.Combine(LinkedInStandIn.Stubs, "smtp.log")));
         }
 
         [Fact]

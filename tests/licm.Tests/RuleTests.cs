@@ -44,12 +44,20 @@ namespace licm.Tests
         }
 
         [Fact]
-        public void ContactNameIsTheFirstWordUnlessItHoldsAnA()
+        public void ContactNameIsTheFirstWordUnlessItStartsWithA()
         {
             Assert.Equal("Bob", clsUtils.getContactName("Bob Smith"));
+            Assert.Equal("Dana", clsUtils.getContactName("Dana Levi"));
             Assert.Equal("Smith", clsUtils.getContactName("Smith,Bob"));
             Assert.Equal("Eli", clsUtils.getContactName("Eli"));
             Assert.Equal("Ann Cohen", clsUtils.getContactName("Ann Cohen"));
+        }
+
+        [Fact]
+        public void ClearNameKeepsTheLetterBeforeABracketOrColon()
+        {
+            Assert.Equal("AnnLee", clsUtils.ClearName("Ann(Sales) Lee"));
+            Assert.Equal("Ann Lee", clsUtils.ClearName("Ann Lee: CTO"));
         }
 
         [Fact]
