@@ -50,11 +50,12 @@ namespace jalvenix
 		private int Col1X = 0;
 		private int Col2X = 0;
 		/// <summary>
-		/// Holds up to 20 selectable fields. Each row is name, type (or "Combo"/"List") and the
-		/// column ordinal in the reader.
+		/// Holds the selectable fields, one row for each reader column at most. Each row is name,
+		/// type (or "Combo"/"List") and the column ordinal in the reader.
 		/// </summary>
 		private string[,] Fields = new string[20,3];
 		private string BaseSelection = "";
+		private string OrgSelection = "";
 
 		//NOTE: The following procedure is required by the Windows Form Designer
 		//It can be modified using the Windows Form Designer.
@@ -195,9 +196,10 @@ namespace jalvenix
 			OleDbConnection connRpt = new OleDbConnection(clsGlobals.ConnectionString);
 
             BaseSelection = clsGlobals.CurrReportSQL;
+            OrgSelection = clsGlobals.CurrReportSQL;
 			// BaseSelection is the report SQL cut before WHERE, and then before ORDER if that is
 			// found. The reader below only needs the column names and types, not the filtered
-			// rows.
+			// rows. OrgSelection keeps the whole report SQL for PraseSQL.
 			i = clsGlobals.CurrReportSQL.ToUpper().IndexOf("WHERE");
 
 			if (i >= 0)
@@ -208,11 +210,11 @@ namespace jalvenix
 
 			}
 
-			i = clsGlobals.CurrReportSQL.ToUpper().IndexOf("ORDER");
+			i = BaseSelection.ToUpper().IndexOf("ORDER");
 
 			if (i > 0)
 			{
-				BaseSelection = clsGlobals.CurrReportSQL.Substring(0, i - 1).Trim();
+				BaseSelection = BaseSelection.Substring(0, i - 1).Trim();
 
 			}
 
@@ -226,6 +228,7 @@ namespace jalvenix
 				connRpt.Open();
 
 				OleDbDataReader readerRpt = cmdRptLoad.ExecuteReader();
+				Fields = new string[readerRpt.FieldCount, 3];
 
 				cnt = 0;
 
@@ -269,6 +272,7 @@ namespace jalvenix
 			catch (Exception ex)
 			{
                 MessageBox.Show("DataFilter: Problem retreiving the selection fields. Error: " + ex.Message);
+				connRpt.Close();
 				// Close is called from inside Load. With cnt still at zero, the field loop below
 				// adds nothing.
 				this.Close();
@@ -533,6 +537,8 @@ namespace jalvenix
 			}
 			catch (Exception ex)
 			{
+				MessageBox.Show("DataFilter: Problem retrieving the values of " + fldName + ". Error: " + ex.Message);
+				connFldList.Close();
 			}
 
             // No entry starts selected, which leaves the field unfiltered until the user picks
@@ -583,6 +589,8 @@ namespace jalvenix
             }
             catch (Exception ex)
             {
+                MessageBox.Show("DataFilter: Problem retrieving the values of " + fldName + ". Error: " + ex.Message);
+                connFldList.Close();
             }
 
             // Index 0 is "All", which adds no condition.
@@ -590,7 +598,7 @@ namespace jalvenix
 		}
 
 
-		private void PraseSQL()
+		private bool PraseSQL()
 		{
 			int i;
 
@@ -603,7 +611,7 @@ namespace jalvenix
 			int ToVil = 0;
 			// The rebuilt SQL is made from this upper-cased copy, so the whole statement written
 			// back to CurrReportSQL is upper case, with every semicolon removed.
-			string mType = BaseSelection.ToUpper();
+			string mType = OrgSelection.ToUpper();
 			string zOrderBy = "";
 			string OrgWhere = "";
 			string Prams = "";
@@ -695,18 +703,18 @@ namespace jalvenix
 									Txt2 = "";
 								}
 
-								// Any bad number returns before CurrReportSQL is changed. The
-								// summary may already hold earlier fields by then.
+								// Any bad number returns false before CurrReportSQL is changed.
+								// The summary may already hold earlier fields by then.
 								if (Txt1.Length > 0 && !clsUtils.IsNumeric(Txt1))
 								{
 									MessageBox.Show("Please enter a valid Numeric value for: " + aLabelText);
-									return;
+									return false;
 								}
 
 								if (Txt2.Length > 0 && !clsUtils.IsNumeric(Txt2))
 								{
 									MessageBox.Show("Please enter a valid Numeric value for: " + aLabelText);
-									return;
+									return false;
 								}
 
 								// A reversed range is swapped, so 10 to 5 becomes BETWEEN 5 AND
@@ -818,7 +826,8 @@ namespace jalvenix
 
 							}
 
-							if (aDTPick1.Checked && !aDTPick.Checked && aDTPick1.Value < aDTPick.Value)
+							// A To date alone is moved to From, as a To number alone is.
+							if (aDTPick1.Checked && !aDTPick.Checked)
 							{
 
 								DateTimePicker xDatTmp = aDTPick;
@@ -843,16 +852,15 @@ namespace jalvenix
 
 							if (aDTPick1.Checked)
 							{
-                                // The "s" format gives a sortable date and time text, which is
-                                // passed to DateValue in the SQL.
-                                Prams += aLabelText + " >= DateValue(" + aDTPick.Value.ToString("s") + ") AND " +
-                                    aLabelText + " <= DateValue(" + aDTPick1.Value.ToString("s") + ")";
+                                // The date goes to DateValue in the SQL as a quoted yyyy-MM-dd text.
+                                Prams += aLabelText + " >= DateValue('" + aDTPick.Value.ToString("yyyy-MM-dd") + "') AND " +
+                                    aLabelText + " <= DateValue('" + aDTPick1.Value.ToString("yyyy-MM-dd") + "')";
                                 clsGlobals.CurrReportFomatedSelection += " >= " + aDTPick.Value.ToString("d").Replace("/", "") + " AND " +
                                     aLabelText + " <= " + aDTPick1.Value.ToString("d").Replace("/", "");
 							}
 							else
 							{
-                                Prams = Prams + aLabelText + " >= DateValue(" + aDTPick.Value.ToString("s") + ")";
+                                Prams = Prams + aLabelText + " >= DateValue('" + aDTPick.Value.ToString("yyyy-MM-dd") + "')";
 								clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " >= " + aDTPick.Value;
 							}
 
@@ -1024,6 +1032,7 @@ namespace jalvenix
 
 			}
 
+			return true;
 
 		}
 
@@ -1031,9 +1040,11 @@ namespace jalvenix
 
         private void Execute_PB_Click(object sender, EventArgs e)
         {
-            // The form closes even when a numeric check failed and PraseSQL returned early.
-            PraseSQL();
-            this.Close();
+            // The form stays open when a numeric check failed, so the entry can be corrected.
+            if (PraseSQL())
+            {
+                this.Close();
+            }
         }
 
 	}

@@ -109,7 +109,52 @@ namespace licm.Tests
             Assert.Contains("(Name LIKE '%o%')", clsGlobals.CurrReportSQL);
             Assert.Equal(1, grid.RowCount);
             Assert.Equal("Dora Mor", grid.Rows[0].Cells["Name"].Value);
+
+            // Filtering again by a name with "m" keeps the earlier conditions: Bob Smith stays out.
+            AsUser(view.Locate, f =>
+            {
+                f.Controls["Name_Txt"].Text = "m";
+                ((frmDataFilterForm)f).Execute_PB.PerformClick();
+            });
+            Assert.Equal(1, grid.RowCount);
+            Assert.Equal("Dora Mor", grid.Rows[0].Cells["Name"].Value);
             host.Close();
+        }
+
+        [Fact]
+        public void FilterOverAllColumnsRefusesAWordForANumberAndTakesAToDateAlone()
+        {
+            TestDB.Create();
+            clsGlobals.CurrReportSQL = "SELECT * FROM Contacts";
+            clsGlobals.CurrSelectionFields = string.Join(", ", TestDB.Query("SELECT * FROM Contacts").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            clsGlobals.CurrSelectionCombos = "";
+            clsGlobals.CurrSelectionLists = "";
+
+            // The user types a word for a number and presses OK, then corrects it, checks only the
+            // To date of NewSince and presses OK again.
+            frmDataFilterForm filter = new frmDataFilterForm();
+            int step = 0;
+            List<string> shown = AsUser(() => filter.ShowDialog(), f =>
+            {
+                if (step == 0)
+                {
+                    step = 1;
+                    f.Controls["NumOfContacts_Txt"].Text = "many";
+                    f.BeginInvoke((MethodInvoker)delegate { filter.Execute_PB.PerformClick(); step = 2; });
+                }
+                else if (step == 2)
+                {
+                    step = 3;
+                    f.Controls["NumOfContacts_Txt"].Text = "5";
+                    DateTimePicker to = (DateTimePicker)f.Controls["NewSince_Dt1"];
+                    to.Value = new DateTime(2099, 1, 31);
+                    to.Checked = true;
+                    filter.Execute_PB.PerformClick();
+                }
+            });
+            Assert.Equal(new[] { "Please enter a valid Numeric value for: NumOfContacts" }, shown);
+            Assert.Equal(3, step);
+            Assert.EndsWith("WHERE ( (NumOfContacts = 5) AND (NewSince >= DateValue('2099-01-31')) )", clsGlobals.CurrReportSQL);
         }
 
         [Fact]
