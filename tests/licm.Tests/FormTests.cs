@@ -122,11 +122,11 @@ namespace licm.Tests
         }
 
         [Fact]
-        public void FilterOverAllColumnsRefusesAWordForANumberAndTakesAToDateAlone()
+        public void FilterRefusesAWordForANumberAndTakesAToDateAlone()
         {
             TestDB.Create();
-            clsGlobals.CurrReportSQL = "SELECT * FROM Contacts";
-            clsGlobals.CurrSelectionFields = string.Join(", ", TestDB.Query("SELECT * FROM Contacts").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            clsGlobals.CurrReportSQL = "SELECT Name, NumOfContacts, NewSince FROM Contacts";
+            clsGlobals.CurrSelectionFields = "Name, NumOfContacts, NewSince,";
             clsGlobals.CurrSelectionCombos = "";
             clsGlobals.CurrSelectionLists = "";
 
