@@ -52,7 +52,7 @@ namespace licm
       private Label label3;
       private Timer timer = new Timer();
       private DateTime fromTime = new DateTime(2056, 1, 8);
-      private long iMinutes = 5;
+      private long iMilliseconds = 5;
 
       /// <summary>
       /// Required method for Designer support - do not modify
@@ -233,10 +233,10 @@ namespace licm
          // The button is disabled so the timer cannot be started twice. The first import runs
          // right away instead of waiting a full interval.
          pbLIUpdatesImport.Enabled = false;
-         // iMinutes holds milliseconds despite its name, for example 5 minutes becomes 5 * 60 *
-         // 1000 = 300000. The same value is used to compute the next run time in PullLIUpdates.
-         iMinutes = Convert.ToInt32(pdEveryMinutes.Text) * 60 * 1000;
-         timer.Interval = (int)iMinutes;
+         // The interval is in milliseconds, for example 5 minutes becomes 5 * 60 * 1000 = 300000.
+         // The same value is used to compute the next run time in PullLIUpdates.
+         iMilliseconds = Convert.ToInt32(pdEveryMinutes.Text) * 60 * 1000;
+         timer.Interval = (int)iMilliseconds;
          timer.Enabled = true;
          timer.Start();
          PullLIUpdates();
@@ -255,7 +255,7 @@ namespace licm
       private void PullLIUpdates()
       {
          dtPerformedAt.Value = DateTime.Now;
-         dtNextAt.Value = DateTime.Now.AddMilliseconds(iMinutes);
+         dtNextAt.Value = DateTime.Now.AddMilliseconds(iMilliseconds);
 
          clsGlobals.liLog.Add(new clsLogItem(DateTime.Now, "Starting a new LI Updtaes Import.", "frmLIUpdatesTimer"));
 
