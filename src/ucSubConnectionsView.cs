@@ -17,7 +17,7 @@ namespace licm
         /// </summary>
         private int selectedRowIndex;
         private string selectedKey = "";
-        private string selectedKey1 = "";
+        private string selectedSubKey = "";
         private string selectedCode = "";
         private string selectedName = "";
 
@@ -37,7 +37,7 @@ namespace licm
         private void ucSubConnectionsView_Load(object sender, EventArgs e)
         {
             contextMenu1.MenuItems.Add("Open 1st Level contact LinkedIn profile page", new System.EventHandler(OpenLIProfile));
-            contextMenu1.MenuItems.Add("Open 2nd Level contact LinkedIn profile page", new System.EventHandler(OpenLIProfile1));
+            contextMenu1.MenuItems.Add("Open 2nd Level contact LinkedIn profile page", new System.EventHandler(OpenSubLIProfile));
             clsSQL sqlLib = new clsSQL();
             string dblocation = "";
             if (Properties.Settings.Default.DBLocation.Length > 0)
@@ -81,7 +81,7 @@ namespace licm
                 if (selectedRowIndex < 0 || dataGridView1.Rows[selectedRowIndex].IsNewRow)
                     return;
                 selectedKey = dataGridView1.Rows[selectedRowIndex].Cells["LinkedInId"].Value.ToString();
-                selectedKey1 = dataGridView1.Rows[selectedRowIndex].Cells["SubLinkedInId"].Value.ToString();
+                selectedSubKey = dataGridView1.Rows[selectedRowIndex].Cells["SubLinkedInId"].Value.ToString();
                 selectedCode = dataGridView1.Rows[selectedRowIndex].Cells["LinkedInCode"].Value.ToString();
                 selectedName = dataGridView1.Rows[selectedRowIndex].Cells["Name"].Value.ToString();
                 // Selection is cleared first so that, with FullRowSelect, only the clicked row
@@ -104,9 +104,9 @@ namespace licm
         /// <summary>
         /// Same as OpenLIProfile, but uses the second-level SubLinkedInId.
         /// </summary>
-        private void OpenLIProfile1(object sender, EventArgs e)
+        private void OpenSubLIProfile(object sender, EventArgs e)
         {
-            string url = "http://www.linkedin.com/profile/view?id=" + selectedKey1;
+            string url = "http://www.linkedin.com/profile/view?id=" + selectedSubKey;
             clsUtils.StartURL(url);
         }
     }//class
