@@ -75,8 +75,7 @@ namespace licm
 
             if (String.IsNullOrEmpty(this.Token))
             {
-                Exception ex = new Exception("The request token is not set");
-                throw (ex);
+                throw new Exception("The request token is not set");
             }
 
             AuthorizeWindow window = new AuthorizeWindow(this);
@@ -101,8 +100,7 @@ namespace licm
         {
             if (String.IsNullOrEmpty(this.Token) || String.IsNullOrEmpty(this.Verifier))
             {
-                Exception ex = new Exception("The request token and verifier were not set");
-                throw (ex);
+                throw new Exception("The request token and verifier were not set");
             }
 
             string result = this.oAuthWebRequest(Method.POST, ACCESS_TOKEN, String.Empty);
@@ -190,7 +188,7 @@ namespace licm
             string callback = "";
             // Only the request-token call carries oauth_callback; signing it on later calls would
             // change their base string.
-            if (url.ToString().Contains(REQUEST_TOKEN))
+            if (url.Contains(REQUEST_TOKEN))
             {
                 callback = CALLBACK;
             }
@@ -262,7 +260,7 @@ namespace licm
             #region web request
             HttpWebRequest webRequest = null;
             webRequest = System.Net.WebRequest.Create(url) as HttpWebRequest;
-            webRequest.Method = method.ToString();
+            webRequest.Method = method;
             webRequest.Credentials = CredentialCache.DefaultCredentials;
             webRequest.AllowWriteStreamBuffering = true;
             webRequest.PreAuthenticate = true;

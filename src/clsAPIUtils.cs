@@ -950,8 +950,7 @@ namespace licm
                 req = clsLIToken.oauth.APIWebRequest("GET", Properties.Settings.Default.LIAPIServer + "/v1/people/id=" + id + ":(" + strImpFields + ",relation-to-viewer:(num-related-connections))", null);
                 if (req.Length > 0)
                 {
-                    LICMBase.Data.personProfile lip = LICMBase.Data.personProfile.Deserialize(req);
-                    return lip;
+                    return LICMBase.Data.personProfile.Deserialize(req);
                 }
 
             }

@@ -380,7 +380,7 @@ namespace licm
                 // unchanged.
                 myAccessCommand.Parameters.AddWithValue("@LinkedInID", Key);
                 myAccessCommand.Parameters.AddWithValue("@LinkedInCode", Id);
-                myAccessCommand.Parameters.AddWithValue("@ContactLevel", @Level);
+                myAccessCommand.Parameters.AddWithValue("@ContactLevel", Level);
                 // Unlike AddToDB, the values here are not quote-escaped, because parameters carry
                 // them as data.
                 myAccessCommand.Parameters.AddWithValue("@Name",clsUtils.Cut2Size((PrivateName + " " + FamilyName),149));
@@ -393,7 +393,7 @@ namespace licm
                 myAccessCommand.Parameters.AddWithValue("@Company", clsUtils.Cut2Size(Company,149));
                 myAccessCommand.Parameters.AddWithValue("@Industry", clsUtils.Cut2Size(Industry,149));
                 myAccessCommand.Parameters.AddWithValue("@MemberOfGroups", MemberOfGroups);
-                myAccessCommand.Parameters.AddWithValue("@NumOfContacts", @NumOfContacts );
+                myAccessCommand.Parameters.AddWithValue("@NumOfContacts", NumOfContacts );
                 // The birthday parts are passed as strings, so the provider has to convert them
                 // for the Birthday columns.
                 myAccessCommand.Parameters.AddWithValue("@BirthdayYear",DateOfBirth_Year);

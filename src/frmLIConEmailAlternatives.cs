@@ -81,19 +81,19 @@ namespace licm
             {
                 // Doubling single quotes keeps a name such as O'Brien from ending the literal. The
                 // wildcards on both sides make this a contains match.
-                tempSQL = " FirstName LIKE '*" + txtCSVFirstName.Text.Trim().Replace("'", "''").ToString() + "*'";
+                tempSQL = " FirstName LIKE '*" + txtCSVFirstName.Text.Trim().Replace("'", "''") + "*'";
             }
 
             if (ckCheckFirstName.Checked == false && ckCheckLastName.Checked == true)
             {
-                tempSQL = " LastName LIKE '*" + txtCSVLastName.Text.Trim().Replace("'", "''").ToString() + "*'";
+                tempSQL = " LastName LIKE '*" + txtCSVLastName.Text.Trim().Replace("'", "''") + "*'";
             }
 
             if (ckCheckFirstName.Checked == true && ckCheckLastName.Checked == true)
             {
                 // With both boxes checked, a row must match both names.
-                tempSQL = " LastName LIKE '*" + txtCSVLastName.Text.Trim().Replace("'", "''").ToString() + "*' AND " +
-                   " FirstName LIKE '*" + txtCSVFirstName.Text.Trim().Replace("'", "''").ToString() + "*'";
+                tempSQL = " LastName LIKE '*" + txtCSVLastName.Text.Trim().Replace("'", "''") + "*' AND " +
+                   " FirstName LIKE '*" + txtCSVFirstName.Text.Trim().Replace("'", "''") + "*'";
             }
 
             resultsCSV = clsGlobals.csvTable.Select(tempSQL);

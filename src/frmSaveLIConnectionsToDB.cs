@@ -53,7 +53,6 @@ namespace licm
 
             clsSQL objSQL = new clsSQL();
             string endMsg = "";
-            int iUpdateCounter = 0;
             string strSQL = "DELETE FROM Contacts WHERE Forum = 'LinkedIn';";
 
             bDelete = chkDeleteBeforeAdding.Checked;
@@ -78,7 +77,6 @@ namespace licm
             progressBar1.Minimum = 0;
             progressBar1.Maximum = clsGlobals.liConnections.Count;
 
-            iUpdateCounter = 0;
             for (int i = 0; i < clsGlobals.liConnections.Count; i++)
             {
                 progressBar1.Value = i;
