@@ -29,13 +29,13 @@ namespace licm
         public void GetFolderItems(string strFolderPath, TextBox txtProgress) 
         {
             Type objOutlookType = null;
-            object objNameSpace = null;
+            object objOutlookApp = null;
 
             //check if Outlook is running or if not run it
             try
             {
                 objOutlookType = Type.GetTypeFromProgID("Outlook.Application");
-                objNameSpace = Activator.CreateInstance(objOutlookType);
+                objOutlookApp = Activator.CreateInstance(objOutlookType);
             }
             catch (Exception objErr )
             {
@@ -45,11 +45,11 @@ namespace licm
                 return;
             }
 
-            object objFolder = objNameSpace.GetType().InvokeMember(
+            object objFolder = objOutlookApp.GetType().InvokeMember(
                 "GetNamespace",
                 BindingFlags.GetProperty,
                 null,
-                objNameSpace,
+                objOutlookApp,
                 new object[] { "MAPI" });
             
 
