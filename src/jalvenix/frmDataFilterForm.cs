@@ -607,17 +607,17 @@ namespace jalvenix
 			string Txt2 = "";
 			string fType = "";
 			string ValueS = "";
-			int FromVil = 0;
-			int ToVil = 0;
+			int OrderByPos = 0;
+			int WherePos = 0;
 			// The rebuilt SQL is made from this upper-cased copy, so the whole statement written
 			// back to CurrReportSQL is upper case, with every semicolon removed.
-			string mType = OrgSelection.ToUpper();
+			string NewSelection = OrgSelection.ToUpper();
 			string zOrderBy = "";
 			string OrgWhere = "";
 			string Prams = "";
 			string SyntaxString = "";
 
-			mType = mType.Replace(";", "");
+			NewSelection = NewSelection.Replace(";", "");
 
 
 			clsGlobals.CurrReportFomatedSelection = "";
@@ -625,34 +625,34 @@ namespace jalvenix
 
 			//OrderBy
 
-			FromVil = mType.IndexOf("ORDER BY");
+			OrderByPos = NewSelection.IndexOf("ORDER BY");
 			// WHERE is found before ORDER BY is cut off. Its index still holds because WHERE comes
 			// before ORDER BY in the text.
-			ToVil = mType.IndexOf("WHERE");
+			WherePos = NewSelection.IndexOf("WHERE");
 
-			if (FromVil >= 0)
+			if (OrderByPos >= 0)
 			{
 
-				zOrderBy = mType.Substring(FromVil);
-				mType = mType.Substring(0, FromVil - 1).Trim();
+				zOrderBy = NewSelection.Substring(OrderByPos);
+				NewSelection = NewSelection.Substring(0, OrderByPos - 1).Trim();
 
 			}
 
 			//Where
 
-			if (ToVil > 0)
+			if (WherePos > 0)
 			{
 
 				// The original condition is wrapped in brackets so that its own ORs cannot bind to
 				// the new terms added with AND.
-				OrgWhere = "(" + mType.Substring(ToVil + 5).Trim() + ")";
-				mType = mType.Substring(0, ToVil - 1).Trim();
+				OrgWhere = "(" + NewSelection.Substring(WherePos + 5).Trim() + ")";
+				NewSelection = NewSelection.Substring(0, WherePos - 1).Trim();
 
 			}
 
 			//Now go through the controls with tags
 
-			string DateCk = "";
+			string ChosenValue = "";
 			bool Included;
 			System.Windows.Forms.Label aLabel;
 			string aLabelText;
@@ -667,7 +667,7 @@ namespace jalvenix
 
 				// Only field labels carry a Tag, which is their row in Fields. The "To:" labels
 				// have no Tag, so this test skips them and each field is handled once.
-				if (((ctl is System.Windows.Forms.Label) && ctl.Tag != null && ((System.Windows.Forms.Label)ctl).Tag.ToString().Length > 0))
+				if (((ctl is System.Windows.Forms.Label) && ctl.Tag != null && ctl.Tag.ToString().Length > 0))
 				{
 					aLabel = (System.Windows.Forms.Label)ctl;
 
@@ -689,8 +689,8 @@ namespace jalvenix
 							// Inputs are found by the label text plus the suffix given in the Add*
 							// methods ("_Txt", "_Txt1", "_ck", "_Dt", "_Dt1", "_PD", "_Lst").
 							// Renaming a suffix in one place breaks the lookup here.
-							Txt1 = ((TextBox)(this.Controls[aLabelText + "_Txt"])).Text.Trim() ?? "";
-							Txt2 = ((TextBox)(this.Controls[aLabelText + "_Txt1"])).Text.Trim() ?? "";
+							Txt1 = ((TextBox)(this.Controls[aLabelText + "_Txt"])).Text.Trim();
+							Txt2 = ((TextBox)(this.Controls[aLabelText + "_Txt1"])).Text.Trim();
 
 							if ((Txt1 + Txt2).Length > 0)
 							{
@@ -755,7 +755,7 @@ namespace jalvenix
 							break;
 						case "System.String":
 
-							Txt1 = ((TextBox)(this.Controls[aLabelText + "_Txt"])).Text.Trim() ?? "";
+							Txt1 = ((TextBox)(this.Controls[aLabelText + "_Txt"])).Text.Trim();
 
 							if (Txt1.Length > 0)
 							{
@@ -873,17 +873,17 @@ namespace jalvenix
 
 							// The drop-down text is used as is, so True or False goes into the SQL
 							// unquoted.
-							DateCk = ((System.Windows.Forms.Control)(this.Controls[aLabelText + "_PD"])).Text.Trim() ?? "";
+							ChosenValue = this.Controls[aLabelText + "_PD"].Text.Trim();
 							//> Check if All
 
-							if ((DateCk.Length > 0) && DateCk.Equals("All"))
+							if ((ChosenValue.Length > 0) && ChosenValue.Equals("All"))
 							{
 								break;
 
 							}
 
 
-							if (DateCk.Length > 0)
+							if (ChosenValue.Length > 0)
 							{
 
 								if (Prams.Length == 0)
@@ -897,8 +897,8 @@ namespace jalvenix
 									clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + Environment.NewLine + aLabelText;
 								}
 
-								Prams = Prams + " = " + DateCk;
-								clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = " + DateCk;
+								Prams = Prams + " = " + ChosenValue;
+								clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = " + ChosenValue;
 
 								Included = true;
 
@@ -908,16 +908,16 @@ namespace jalvenix
 							break;
 						case "Combo":
 
-							DateCk = ((System.Windows.Forms.Control)(this.Controls[aLabelText + "_PD"])).Text.Trim() ?? "";
+							ChosenValue = this.Controls[aLabelText + "_PD"].Text.Trim();
 
-							if ((DateCk.Length > 0) && DateCk.Equals("All"))
+							if ((ChosenValue.Length > 0) && ChosenValue.Equals("All"))
 							{
 
 								break;
 
 							}
 
-							if (DateCk.Length > 0)
+							if (ChosenValue.Length > 0)
 							{
 
 								if (Prams.Length == 0)
@@ -931,8 +931,8 @@ namespace jalvenix
 									clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + Environment.NewLine + aLabelText;
 								}
 
-								Prams = Prams + " = '" + DateCk.Replace("'", "''") + "'";
-								clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = '" + DateCk + "'";
+								Prams = Prams + " = '" + ChosenValue.Replace("'", "''") + "'";
+								clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = '" + ChosenValue + "'";
 
 								Included = true;
 
@@ -961,9 +961,9 @@ namespace jalvenix
 								// one match among them is enough for the field.
 								for (j = 0; j < aListFldList.SelectedItems.Count; j++)
 								{
-									DateCk = aListFldList.SelectedItems[j].ToString();
+									ChosenValue = aListFldList.SelectedItems[j].ToString();
 
-									if (DateCk.Length > 0 && !DateCk.Equals("All"))
+									if (ChosenValue.Length > 0 && !ChosenValue.Equals("All"))
 									{
 										if (SubSelect.Length == 0)
 										{
@@ -976,8 +976,8 @@ namespace jalvenix
 											clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + Environment.NewLine + aLabelText;
 										}
 
-										SubSelect = SubSelect + " = '" + DateCk.Replace("'", "''") + "')";
-										clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = '" + DateCk + "')";
+										SubSelect = SubSelect + " = '" + ChosenValue.Replace("'", "''") + "')";
+										clsGlobals.CurrReportFomatedSelection = clsGlobals.CurrReportFomatedSelection + " = '" + ChosenValue + "')";
 
 										Included = true;
 
@@ -1016,19 +1016,19 @@ namespace jalvenix
 				{
 					// For example, an original WHERE of A = 1 with a new term (X = 2) gives WHERE
 					// ((A = 1) AND (X = 2)).
-					mType = mType + " WHERE (" + OrgWhere + " AND " + Prams + ")";
+					NewSelection = NewSelection + " WHERE (" + OrgWhere + " AND " + Prams + ")";
 				}
 				else
 				{
-					mType = mType + " WHERE ( " + Prams + " )";
+					NewSelection = NewSelection + " WHERE ( " + Prams + " )";
 				}
 
 				if (zOrderBy.Length > 0)
 				{
-					mType = mType + " " + zOrderBy;
+					NewSelection = NewSelection + " " + zOrderBy;
 				}
 
-				clsGlobals.CurrReportSQL = mType;
+				clsGlobals.CurrReportSQL = NewSelection;
 
 			}
 
